@@ -19,6 +19,15 @@ public class AlsaRenJsonTests
         public Item Next { get; set; }
     }
 
+    struct Vec
+    {
+        public int X { get; set; }
+        public Vec Normalized => new Vec { X = Math.Sign(X) };
+        public int Hidden { private get; set; }
+        public int WriteOnly { set { } }
+        public int this[int i] => i;
+    }
+
     static string Json(object o) => AlsaRenJson.Instance.ToJson(o);
 
     [Fact]
@@ -27,6 +36,12 @@ public class AlsaRenJsonTests
         var item = new Item { Next = new Item { Tags = new List<string>() } };
         Assert.Equal("解析={Item:Name:Alsa,Level:7,Active:true,Kind:Sword,Tags:[a,b],Next:" +
             "{Item:Name:Alsa,Level:7,Active:true,Kind:Sword,Tags:[],Next:null}}", Debugger.ObjectToString(item));
+        // a reference back to an object being written, or a value of a type being written, is not expanded again
+        item.Next.Next = item;
+        Assert.Equal("解析={Item:Name:Alsa,Level:7,Active:true,Kind:Sword,Tags:[a,b],Next:" +
+            "{Item:Name:Alsa,Level:7,Active:true,Kind:Sword,Tags:[],Next:{Item:}}}", Debugger.ObjectToString(item));
+        // properties without a public getter, and indexers, are left out
+        Assert.Equal("解析={Vec:X:3,Normalized:{Vec:}}", Debugger.ObjectToString(new Vec { X = 3 }));
     }
 
     [Fact]

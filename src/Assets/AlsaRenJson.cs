@@ -5,6 +5,8 @@ using System.Reflection;
 public class AlsaRenJson
 {
     private string out_put = "";
+    // 正在解析的对象
+    private Stack path = new Stack();
     // 静态只读实例
     public static readonly AlsaRenJson Instance = new AlsaRenJson();
     /**
@@ -19,6 +21,7 @@ public class AlsaRenJson
     public string ToJson(object o)
     {
         out_put = "解析=";
+        path.Clear();
         Serializer(o);
         return out_put;
     }
@@ -56,11 +59,21 @@ public class AlsaRenJson
     private void WriteObject(object jsonObject)
     {
         out_put += "{" + jsonObject.GetType().Name + ":";
+        // 正在解析的对象（值类型为同类型的对象）不再展开，避免无限递归
+        foreach (object o in path)
+            if (o == jsonObject || (jsonObject is ValueType && o.GetType() == jsonObject.GetType()))
+            {
+                out_put += "}";
+                return;
+            }
+        path.Push(jsonObject);
         Boolean flag = false;
         // 获取类中所有属性
         PropertyInfo[] pi = jsonObject.GetType().GetProperties();
         for (int i = 0; i < pi.Length; i++)
         {
+            // 跳过没有公共get方法的属性和索引器
+            if (pi[i].GetGetMethod() == null || pi[i].GetIndexParameters().Length > 0) continue;
             if (flag) out_put += ",";//添加分隔符"，"
             // 获取属性值
             object value = pi[i].GetGetMethod().Invoke(jsonObject, null);
@@ -69,6 +82,7 @@ public class AlsaRenJson
             Serializer(value);
             flag = true;
         }
+        path.Pop();
         out_put += "}";
     }
     /*
