@@ -22,13 +22,13 @@ public class AlsaRenJson
     {
         out_put = "解析=";
         path.Clear();
-        Serializer(o);
+        Serialize(o);
         return out_put;
     }
     /*
      *  序列化对象
      */
-    private void Serializer(object obj)
+    private void Serialize(object obj)
     {
         if (obj == null)
             out_put += "null";
@@ -79,7 +79,7 @@ public class AlsaRenJson
             object value = pi[i].GetGetMethod().Invoke(jsonObject, null);
             // 属性名称
             out_put = out_put + pi[i].Name + ":";
-            Serializer(value);
+            Serialize(value);
             flag = true;
         }
         path.Pop();
@@ -145,7 +145,7 @@ public class AlsaRenJson
     {
         WriteString(name);
         out_put = out_put + ":";
-        Serializer(value);
+        Serialize(value);
     }
     /*
      *  解析-数组
@@ -158,7 +158,7 @@ public class AlsaRenJson
         {
             // 添加分隔符
             if (flag) out_put = out_put + ',';
-            Serializer(item);
+            Serialize(item);
             flag = true;
         }
         out_put = out_put + "]";
