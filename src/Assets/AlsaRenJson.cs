@@ -36,7 +36,7 @@ public class AlsaRenJson
             obj is int || obj is uint || obj is long || obj is ulong ||
             obj is decimal || obj is double || obj is float)
             out_put += Convert.ToString(obj);
-        else if (obj is Boolean) out_put += (obj.ToString()).ToLower();
+        else if (obj is Boolean) out_put += obj.ToString().ToLower();
         else if (obj is char || obj is Enum || obj is Guid || obj is string)
             WriteString(obj.ToString());
         else if (obj is DateTime)
